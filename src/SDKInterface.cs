@@ -239,7 +239,7 @@ public class SDKInterface : MonoBehaviour
     {
         string uid = ServerConfig.userID;
         string userID = uid.Split('_')[1];
-        string url = string.Format("http://203.0.113.10/jalsalor/api/pay_callback.php?r=vivo&type=PUSH&money={0}&ext={1}|{2}|{3}",
+        string url = string.Format("http://" + ServerConfig.center_server + "/jalsalor/api/pay_callback.php?r=vivo&type=PUSH&money={0}&ext={1}|{2}|{3}",
             text.Split(' ')[2], ServerConfig.sign, ServerConfig.market, userID);
         LoadManager.getInstance().LoadJson(url, loadServerComplete, text, loadServerError, null, 2);
     }
@@ -247,7 +247,7 @@ public class SDKInterface : MonoBehaviour
     {
         string param = str;
         RoleData roleData = RolePlayer.getInstance().roleData;
-        string url = string.Format("http://203.0.113.10/jalsalor/api/pay_callback.php?r=wyhjh&getOrderId=1&userID={0}&productID={1}&productName={2}&productDesc={3}&money={4}&roleID={5}&roleName={6}&serverID={7}&serverName={8}&extension={9}",
+        string url = string.Format("http://" + ServerConfig.center_server + "/jalsalor/api/pay_callback.php?r=wyhjh&getOrderId=1&userID={0}&productID={1}&productName={2}&productDesc={3}&money={4}&roleID={5}&roleName={6}&serverID={7}&serverName={8}&extension={9}",
              weiuuId, param.Split(' ')[0], DataUtils.UrlEncode(param.Split(' ')[1]),
              DataUtils.UrlEncode(param.Split(' ')[2]), param.Split(' ')[3], roleData.roleId,
              DataUtils.UrlEncode(roleData.nickname), ServerConfig.serverId,
@@ -337,6 +337,7 @@ public class SDKInterface : MonoBehaviour
 
     public static void Print(string msg)
     {
+        Debug.Log(msg);
     }
 
     public static void ServerLogin()

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameMain : MonoBehaviour
+{
+    void Start()
+    {
+        SDKInterface.Create();
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Joystick
+{
+    public static Vector2 position;
+}

@@ -1,0 +1,7 @@
+public class MoveUtil
+{
+    public static bool canMove()
+    {
+        return NpcTalkPopup.instance == null;
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class NpcTalkPopup : MonoBehaviour
+{
+    public static NpcTalkPopup instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    public void Click(GameObject go)
+    {
+        instance = null;
+    }
+}
