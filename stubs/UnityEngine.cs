@@ -68,7 +68,7 @@ namespace UnityEngine
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
             if (!File.Exists(file))
                 return null;
-            return new TextAsset { name = path, text = File.ReadAllText(file) } as T;
+            return new TextAsset { text = File.ReadAllText(file) } as T;
         }
     }
 
