@@ -3,8 +3,6 @@ using Xunit;
 
 public class BackKeyAndGamepadTests : GameTest
 {
-    private GameObject sdk = SDKInterface.Instance.gameObject;
-
     public BackKeyAndGamepadTests()
     {
         Application.loadedLevelName = "";

@@ -31,6 +31,7 @@ public abstract class GameTest
 {
     protected List<string> calls = AndroidJavaObject.calls;
     protected RoleData role = PlayerData.getInstance().data;
+    protected GameObject sdk = SDKInterface.Instance.gameObject;
 
     protected GameTest()
     {
@@ -54,6 +55,6 @@ public abstract class GameTest
     // A message from the activity to the SDKInterface object.
     protected void Send(string method, string argument)
     {
-        SDKInterface.Instance.gameObject.SendMessage(method, argument);
+        sdk.SendMessage(method, argument);
     }
 }
