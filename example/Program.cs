@@ -1,6 +1,6 @@
 // The host's part, as the Unity player and the Android activity would do it: creates the GameMain object and
 // calls its Start, then reads standard input. A line naming a KeyCode (Escape, Home) holds that key down for
-// one fixed frame; a line "Method argument" is a message from the activity to the SDKInterface object.
+// one frame; a line "Method argument" is a message from the activity to the SDKInterface object.
 using System;
 using UnityEngine;
 

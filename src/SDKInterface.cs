@@ -312,7 +312,7 @@ public class SDKInterface : MonoBehaviour
             }
         }
     }
-    void FixedUpdate()
+    void Update()
     {
         if (count > 0)
         {

@@ -93,11 +93,12 @@ namespace UnityEngine
             return keysDown.Contains(key);
         }
 
-        // The player's fixed frame with key held down: target gets FixedUpdate, then the key is up again.
+        // One frame of the player with key held down, in which no fixed step runs: target gets Update, then
+        // the key is up again.
         public static void HoldForFrame(KeyCode key, GameObject target)
         {
             keysDown.Add(key);
-            target.SendMessage("FixedUpdate");
+            target.SendMessage("Update");
             keysDown.Clear();
         }
     }

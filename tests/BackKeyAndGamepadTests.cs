@@ -11,7 +11,7 @@ public class BackKeyAndGamepadTests : GameTest
         ExitTipsPopup.instance = null;
         NpcTalkPopup.instance = null;
         for (int i = 0; i <= 10; i++)
-            sdk.SendMessage("FixedUpdate"); // lets a press of an earlier test pass
+            sdk.SendMessage("Update"); // lets a press of an earlier test pass
     }
 
     [Fact]
@@ -36,7 +36,7 @@ public class BackKeyAndGamepadTests : GameTest
         Assert.Empty(calls);
 
         for (int i = 0; i < 10; i++)
-            sdk.SendMessage("FixedUpdate");
+            sdk.SendMessage("Update");
         Input.HoldForFrame(KeyCode.Escape, sdk);
         Assert.Equal(new[] { "Exit" }, calls);
     }
