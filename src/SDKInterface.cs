@@ -145,8 +145,8 @@ public class SDKInterface : MonoBehaviour
                 Print("小米支付参数=" + money + " " + roleData.moneyData.gold + " " + roleData.vipType + " " + roleData.lvl + " " + factionName + " " + roleData.nickname + " " + roleData.roleId + " " + ServerConfig.serverId + " " + extinfo);
                 break;
             case SDKPlatformType.qihoo:
-                Pay(money + " " + 10 + " " + channelName + " 207000010 灵域戮仙 " + roleData.nickname + " " + roleData.roleId + " " + extinfo);
-                Print("360支付参数=" + money + " " + 10 + " " + channelName + " 207000010 灵域戮仙 " + roleData.nickname + " " + roleData.roleId + " " + extinfo);
+                Pay(money + " " + EXCHANGE_RATE + " " + channelName + " 207000010 灵域戮仙 " + roleData.nickname + " " + roleData.roleId + " " + extinfo);
+                Print("360支付参数=" + money + " " + EXCHANGE_RATE + " " + channelName + " 207000010 灵域戮仙 " + roleData.nickname + " " + roleData.roleId + " " + extinfo);
                 break;
             case SDKPlatformType.CyQQ:
             case SDKPlatformType.LsyQQ:
