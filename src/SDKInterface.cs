@@ -523,17 +523,17 @@ public class SDKInterface : MonoBehaviour
     public void OnPress(string attackType)
     {
         Print("新游按键事件:" + attackType);
-        int dd = int.Parse(attackType);
-        if (dd < 5)
+        int key = int.Parse(attackType);
+        if (key < 5)
         {
-            if(dd==0 && NpcTalkPopup.instance!=null)
+            if(key==0 && NpcTalkPopup.instance!=null)
             {
                 NpcTalkPopup.instance.Click(null);
             }
         }
         else
         {
-            switch (dd)
+            switch (key)
             {
                 case 5:
                     // 按键5、经验开关
