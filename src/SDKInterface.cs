@@ -237,15 +237,13 @@ public class SDKInterface : MonoBehaviour
 
     private void GetOrderFromPhp(string text)
     {
-        string uid = ServerConfig.userID;
-        string userID = uid.Split('_')[1];
+        string userID = ServerConfig.userID.Split('_')[1];
         string url = string.Format("http://" + ServerConfig.center_server + "/jalsalor/api/pay_callback.php?r=vivo&type=PUSH&money={0}&ext={1}|{2}|{3}",
             text.Split(' ')[2], ServerConfig.sign, ServerConfig.market, userID);
         LoadManager.getInstance().LoadJson(url, loadServerComplete, text, loadServerError, null, 2);
     }
-    private void GetOrderId(string str)
+    private void GetOrderId(string param)
     {
-        string param = str;
         RoleData roleData = RolePlayer.getInstance().roleData;
         string url = string.Format("http://" + ServerConfig.center_server + "/jalsalor/api/pay_callback.php?r=wyhjh&getOrderId=1&userID={0}&productID={1}&productName={2}&productDesc={3}&money={4}&roleID={5}&roleName={6}&serverID={7}&serverName={8}&extension={9}",
              weiuuId, param.Split(' ')[0], DataUtils.UrlEncode(param.Split(' ')[1]),
@@ -265,15 +263,14 @@ public class SDKInterface : MonoBehaviour
                 Print(param.text);
                 string orderNumber = JsonUtil.getString(jsonDict,"orderNumber");
                 string accessKey = JsonUtil.getString(jsonDict, "accessKey");
-                string text = param.customParam as string;
-                value =  orderNumber + " " + accessKey + " " + text;
+                value =  orderNumber + " " + accessKey + " " + param.customParam;
                 break;
             case SDKPlatformType.WeiUU:
                 string state = JsonUtil.getString(jsonDict, "state");
                 Print("state="+state);
                 if (state == "1")
                 {
-                    string orderId = JsonUtil.getString(jsonDict, "data.orderID")+"";
+                    string orderId = JsonUtil.getString(jsonDict, "data.orderID");
                     value = param.customParam +" "+orderId;
                 }
                 else return;
@@ -342,11 +339,10 @@ public class SDKInterface : MonoBehaviour
 
     public static void ServerLogin()
     {
-        int serverId = ServerConfig.serverId;
         switch (SDKPlatform.CUR_PLATFORM)
         {
             case SDKPlatformType.YY:
-                CallSDKInterface("ServerLogin", serverId);
+                CallSDKInterface("ServerLogin", ServerConfig.serverId);
                 return;
         }
     }
